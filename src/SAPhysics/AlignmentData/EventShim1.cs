@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.Remoting;
+using Agilent.Physics;
+using Agilent.SAPhysics.AlignmentData.Event;
+
+namespace Agilent.SAPhysics.AlignmentData
+{
+    /// <summary>
+    /// Forwards completion calls to the local handler unchanged through a remotable object with an
+    /// infinite lease.
+    /// </summary>
+    public class EventShim1 : PhysicsResultShim1
+    {
+        private CompleteEventHandler m_CompleteEvent;
+
+        private EventShim1(CompleteEventHandler completeEvent)
+        {
+            m_CompleteEvent += completeEvent;
+        }
+
+        public void CompleteEventShim(Object sender, Object outputs)
+        {
+            m_CompleteEvent(sender, outputs);
+        }
+
+        public static CompleteEventHandler Create(CompleteEventHandler target)
+        {
+            return new CompleteEventHandler(new EventShim1(target).CompleteEventShim);
+        }
+
+    }
+}

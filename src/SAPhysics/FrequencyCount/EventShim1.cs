@@ -1,0 +1,33 @@
+using System;
+using System.Runtime.Remoting;
+
+using Agilent.Physics;
+using Agilent.SAPhysics.FrequencyCount.Event;
+
+namespace Agilent.SAPhysics.FrequencyCount
+{
+    /// <summary>
+    /// Passes completions straight through; remoting by reference lets the engine call back into
+    /// this process.
+    /// </summary>
+    public class EventShim1 : PhysicsResultShim1
+    {
+        private CompleteEventHandler m_CompleteEvent;
+
+        private EventShim1(CompleteEventHandler completeEvent)
+        {
+            m_CompleteEvent += completeEvent;
+        }
+
+        public void CompleteEventShim(Object sender, Object outputs)
+        {
+            m_CompleteEvent(sender, outputs);
+        }
+
+        public static CompleteEventHandler Create(CompleteEventHandler target)
+        {
+            return new CompleteEventHandler(new EventShim1(target).CompleteEventShim);
+        }
+
+    }
+}

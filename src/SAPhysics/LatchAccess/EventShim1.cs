@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.Remoting;
+using Agilent.Physics;
+using Agilent.SAPhysics.LatchAccess.Event;
+
+namespace Agilent.SAPhysics.LatchAccess
+{
+    /// <summary>
+    /// Forwards completions unchanged; the remotable base lets the engine call it for the life of
+    /// the process.
+    /// </summary>
+    public class EventShim1 : PhysicsResultShim1
+    {
+        private CompleteEventHandler m_CompleteEvent;
+
+        private EventShim1(CompleteEventHandler completeEvent)
+        {
+            m_CompleteEvent += completeEvent;
+        }
+
+        public void CompleteEventShim(Object sender, Object outputs)
+        {
+            m_CompleteEvent(sender, outputs);
+        }
+
+        public static CompleteEventHandler Create(CompleteEventHandler target)
+        {
+            return new CompleteEventHandler(new EventShim1(target).CompleteEventShim);
+        }
+    }
+}
