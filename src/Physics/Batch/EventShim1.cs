@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Remoting;
 
 using Agilent.Physics;
-using Agilent.Physics.Batch.Event;
 
 namespace Agilent.Physics.Batch
 {

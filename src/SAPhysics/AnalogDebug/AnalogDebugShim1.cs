@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Remoting;
 using Agilent.Physics;
-using Agilent.SAPhysics.AnalogDebug.AnalogDebug;
 
 namespace Agilent.SAPhysics.AnalogDebug
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Remoting;
 using Agilent.Physics;
-using Agilent.SAPhysics.HWCapability.Event;
 
 namespace Agilent.SAPhysics.HWCapability
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Remoting;
 using Agilent.Physics;
-using Agilent.SAPhysics.PhysicsHardwareStatistics.Event;
 
 namespace Agilent.SAPhysics.PhysicsHardwareStatistics
 {

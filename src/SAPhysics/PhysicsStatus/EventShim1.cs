@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Remoting;
 
 using Agilent.Physics;
-using Agilent.SAPhysics.PhysicsStatus.Event;
 
 namespace Agilent.SAPhysics.PhysicsStatus
 {
