@@ -59,7 +59,7 @@ namespace Agilent.SAPhysics.SweptBuckets
         /// </summary>
         public void CompleteEventShim(Object sender, Object outputs)
         {
-            SetupDataTransfer((sender), outputs);
+            SetupDataTransfer(sender, outputs);
             if (AllReadyToSend())
             {
                 ResetReadyToSend();
@@ -99,7 +99,7 @@ namespace Agilent.SAPhysics.SweptBuckets
 
         public void NewDataEventShim(Object sender, Object outputs)
         {
-            SetupDataTransfer((sender), outputs);
+            SetupDataTransfer(sender, outputs);
             if (AllReadyToSend())
             {
                 ResetReadyToSend();
