@@ -42,8 +42,8 @@ namespace Agilent.SAPhysics.SweptBuckets
         void SetChunkCount(int[] arg);
         void SetChunkIndex(int[] arg);
         /// <summary>
-        /// These ToData setters differ from the plain Remoted setters only in name; their
-        /// difference is not shown here.
+        /// The shim hands each rebuilt trace to its ToData setter, in place of the remoted chunks
+        /// it arrived in.
         /// </summary>
         void SetRemotedData1ToData1(double[] arg);
         void SetRemotedData1FloatToData1Float(float[] arg);
